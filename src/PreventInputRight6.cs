@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class PreventInputRight6 : MonoBehaviour
+{
+	void Start ()
+	{
+
+	}
+	
+	void Update ()
+	{
+	
+	}
+}
