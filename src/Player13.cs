@@ -59,9 +59,7 @@ public class Player13 : MonoBehaviour {
 			StartCoroutine (Restart());
 		}
 		if (moveDown2) {
-			// endPos2 comes only from Start, so this slide heads to the position endPosGameobject2
-			// had at startup.
-			endPos1 = endPosGameobject2.transform.position;
+			endPos2 = endPosGameobject2.transform.position;
 			gameObject.transform.position = Vector3.Lerp (startPos, endPos2, 10 * Time.deltaTime);
 			gameObject.transform.rotation = Quaternion.Euler (0, 0, 0);
 			StartCoroutine (Restart());
