@@ -41,8 +41,13 @@ public class Menu : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		// A missing key reads as 0, so this also runs on a first launch, before the defaults below
-		// are written.
+		// HasPlayed reads 0 until it is first set, so the defaults are written only once.
+		int a = PlayerPrefs.GetInt ("HasPlayed");
+		if (a == 0) {
+			PlayerPrefs.SetInt("Music", 1);
+			PlayerPrefs.SetInt ("Graphics", 1);
+			PlayerPrefs.SetInt ("HasPlayed", 1);
+		}
 		if(PlayerPrefs.GetInt("Graphics") == 0)
 		{
 			Destroy(GameObject.FindGameObjectWithTag("MainCamera").GetComponent<SSAOPro>());
@@ -54,13 +59,6 @@ public class Menu : MonoBehaviour {
 		menuGameobjectRect = menuGameobject.GetComponent<RectTransform> ();
 		forestGameobjectRect = forestGameobject.GetComponent<RectTransform> ();
 		desertGameobjectRect = desertGameobject.GetComponent<RectTransform> ();
-		// HasPlayed reads 0 until it is first set, so the defaults are written only once.
-		int a = PlayerPrefs.GetInt ("HasPlayed");
-		if (a == 0) {
-			PlayerPrefs.SetInt("Music", 1);
-			PlayerPrefs.SetInt ("Graphics", 1);
-			PlayerPrefs.SetInt ("HasPlayed", 1);
-		}
 
 	}
 

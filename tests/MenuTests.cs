@@ -82,20 +82,25 @@ public class MenuTests : SceneTest
 		Assert.Equal(1, PlayerPrefs.GetInt("Music"));
 		Assert.Equal(1, PlayerPrefs.GetInt("Graphics"));
 		Assert.Equal(1, PlayerPrefs.GetInt("HasPlayed"));
-		Assert.Null(cam.GetComponent<SSAOPro>());
-		Assert.True(menu.highDot.activeSelf);
-		Assert.True(menu.musicDot.activeSelf);
-		menu.graphicHigh();
 		Assert.NotNull(cam.GetComponent<SSAOPro>());
 		Assert.NotNull(cam.GetComponent<VignetteAndChromaticAberration>());
+		Assert.True(menu.highDot.activeSelf);
+		Assert.True(menu.musicDot.activeSelf);
 		menu.graphicLow();
 		Assert.Equal(0, PlayerPrefs.GetInt("Graphics"));
 		Assert.Null(cam.GetComponent<SSAOPro>());
 		Assert.Null(cam.GetComponent<VignetteAndChromaticAberration>());
 		Assert.False(menu.highDot.activeSelf);
-		menu.Music();
 		Frames(1);
 		Assert.True(menu.lowDot.activeSelf);
+		menu.graphicHigh();
+		Assert.Equal(1, PlayerPrefs.GetInt("Graphics"));
+		Assert.NotNull(cam.GetComponent<SSAOPro>());
+		Assert.NotNull(cam.GetComponent<VignetteAndChromaticAberration>());
+		menu.Music();
+		Frames(1);
+		Assert.True(menu.highDot.activeSelf);
+		Assert.False(menu.lowDot.activeSelf);
 		Assert.Equal(0, PlayerPrefs.GetInt("Music"));
 		Assert.False(menu.musicDot.activeSelf);
 		menu.Music();
@@ -108,9 +113,10 @@ public class MenuTests : SceneTest
 	public void StoredSettingsOutlastTheFirstLaunchDefaults()
 	{
 		PlayerPrefs.SetInt("HasPlayed", 1);
-		PlayerPrefs.SetInt("Graphics", 1);
 		Build();
-		Assert.NotNull(cam.GetComponent<SSAOPro>());
+		Assert.Equal(0, PlayerPrefs.GetInt("Graphics"));
+		Assert.Null(cam.GetComponent<SSAOPro>());
+		Assert.Null(cam.GetComponent<VignetteAndChromaticAberration>());
 		Assert.Equal(0, PlayerPrefs.GetInt("Music"));
 		Assert.False(menu.musicDot.activeSelf);
 	}
