@@ -28,6 +28,8 @@ public class AutoType : MonoBehaviour {
 	{
 		yield return new WaitForSeconds(DurationPerChar);
 		string Content = gameObject.GetComponent<Text>().text;
+		if(Content.Length == ToType.Length)
+			yield break;
 		string ToAdd = ToType[Content.Length].ToString();
 		gameObject.GetComponent<Text>().text = Content + ToAdd;
 		// Each character restarts the coroutine by name, so with DurationPerChar 0.1 three
@@ -42,6 +44,8 @@ public class AutoType : MonoBehaviour {
 	{
 		yield return new WaitForSeconds(DurationPerChar);
 		string Content = gameObject.GetComponent<Text>().text;
+		if(Content.Length == 0)
+			yield break;
 		gameObject.GetComponent<Text>().text = Content.Substring(0, Content.Length-1);
 		if(Content.Length-1 != 0)
 		{

@@ -42,6 +42,7 @@ public class Bounce : MonoBehaviour
 	{
 		audio = GetComponent<AudioSource> ();
 		audio.volume = 0.5f;
+		endPos = transform.position;
 	}
 
 

@@ -108,6 +108,7 @@ public class ComponentShine : MonoBehaviour {
 		yield return new WaitForSeconds(OscillationDelay);
 		ShineProgress = 0;
 		ShineElementRect.anchoredPosition = new Vector3(InitialShinePosition, 0);
+		StartShine = true;
 	}
 	
 	// Update is called once per frame
@@ -121,6 +122,7 @@ public class ComponentShine : MonoBehaviour {
 		 	if(ShineElementRect.anchoredPosition.x >= FinalShinePosition-2  && Loop)
 			{
 				if(OscillationDelay > 0) {
+				   StartShine = false;
 				   StartCoroutine("OsciallationDelayStart");
 				}
 				else

@@ -8,6 +8,7 @@ public class LevelUp : MonoBehaviour {
 	public AudioClip levelUp;
 	private AudioSource audio;
 	public GameObject particleSystem;
+	private bool reached;
 	// Use this for initialization
 	void Start () {
 		audio = GetComponent<AudioSource> ();
@@ -21,7 +22,8 @@ public class LevelUp : MonoBehaviour {
 
 	void OnTriggerEnter(Collider other) {
 
-		if (other.tag == "Player") {
+		if (other.tag == "Player" && !reached) {
+			reached = true;
 			GetComponent<AudioSource>().PlayOneShot(levelUp, 1);
 			// Only the renderer is removed, so this script stays alive to run the coroutines.
 			Destroy(gameObject.GetComponent<MeshRenderer>());

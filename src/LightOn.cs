@@ -10,6 +10,7 @@ public class LightOn : MonoBehaviour {
 	public GameObject[] orange;
 	public AudioClip lightOnSound;
 	private AudioSource audio;
+	private int inside;
 
 	// Use this for initialization
 	void Start () {
@@ -26,6 +27,7 @@ public class LightOn : MonoBehaviour {
 	void OnTriggerEnter(Collider other) {
 		
 		if (other.tag == "Player" || other.tag == "Box") {
+			inside++;
 			lights.SetActive(true);
 			lightHouse.SetActive(false);
 			foreach (GameObject g in orange)
@@ -36,12 +38,12 @@ public class LightOn : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Undoes OnTriggerEnter, except that lightForButton is not turned back on, so it stays off
-	/// once pressed.
+	/// Undoes OnTriggerEnter when the last Player or Box leaves, except that lightForButton is not
+	/// turned back on, so it stays off once pressed.
 	/// </summary>
 	void OnTriggerExit(Collider other) {
 		
-		if (other.tag == "Player" || other.tag == "Box") {
+		if ((other.tag == "Player" || other.tag == "Box") && --inside == 0) {
 			lights.SetActive(false);
 			lightHouse.SetActive(true);
 			foreach (GameObject g in orange)

@@ -48,6 +48,7 @@ public class Menu : MonoBehaviour {
 			PlayerPrefs.SetInt ("Graphics", 1);
 			PlayerPrefs.SetInt ("HasPlayed", 1);
 		}
+		abool = PlayerPrefs.GetInt ("Music") == 0;
 		if(PlayerPrefs.GetInt("Graphics") == 0)
 		{
 			Destroy(GameObject.FindGameObjectWithTag("MainCamera").GetComponent<SSAOPro>());
@@ -152,15 +153,17 @@ public class Menu : MonoBehaviour {
 		// Graphics was just set to 1, so only the adding branch runs here.
 		if(PlayerPrefs.GetInt("Graphics") == 1)
 		{
-			GameObject.FindGameObjectWithTag("MainCamera").AddComponent<SSAOPro>();
-			GameObject.FindGameObjectWithTag("MainCamera").AddComponent<UnityStandardAssets.ImageEffects.VignetteAndChromaticAberration>();
+			if(GameObject.FindGameObjectWithTag("MainCamera").GetComponent<SSAOPro>() == null)
+				GameObject.FindGameObjectWithTag("MainCamera").AddComponent<SSAOPro>();
+			if(GameObject.FindGameObjectWithTag("MainCamera").GetComponent<UnityStandardAssets.ImageEffects.VignetteAndChromaticAberration>() == null)
+				GameObject.FindGameObjectWithTag("MainCamera").AddComponent<UnityStandardAssets.ImageEffects.VignetteAndChromaticAberration>();
 		}
 	}
 
 	public void Music()
 	{
-		// abool true means music was switched off from this menu. musicDot is re-shown by Update
-		// whenever Music reads 1.
+		// abool true means music is off; Start reads it from the stored Music. musicDot is re-shown
+		// by Update whenever Music reads 1.
 		abool = !abool;
 		if (abool == false) {
 			PlayerPrefs.SetInt("Music", 1);

@@ -17,6 +17,7 @@ public class MovePlayerDown4 : MonoBehaviour
     Vector3 startPos;
     Vector3 endPos;
     bool moveDown;
+    bool restarting;
 
     public AudioClip error;
     AudioSource audio;
@@ -65,8 +66,12 @@ public class MovePlayerDown4 : MonoBehaviour
 
             gameObject.transform.rotation = Quaternion.Euler(0f, -90f, 0f);
 
-            GameObject.FindGameObjectWithTag("MainCamera").GetComponent<tut>().Oh();
-            StartCoroutine(Restart());
+            if (!restarting)
+            {
+                restarting = true;
+                GameObject.FindGameObjectWithTag("MainCamera").GetComponent<tut>().Oh();
+                StartCoroutine(Restart());
+            }
         }
     }
 

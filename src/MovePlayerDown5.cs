@@ -18,6 +18,7 @@ public class MovePlayerDown5 : MonoBehaviour
     Vector3 startPos;
     Vector3 endPos;
     bool moveDown;
+    bool restarting;
 
     public AudioClip error;
     AudioSource audio;
@@ -62,8 +63,12 @@ public class MovePlayerDown5 : MonoBehaviour
 
             gameObject.transform.rotation = Quaternion.Euler(0f, 0f, 0f);
 
-            GameObject.FindGameObjectWithTag("MainCamera").GetComponent<tut>().Oh();
-            StartCoroutine(Restart());
+            if (!restarting)
+            {
+                restarting = true;
+                GameObject.FindGameObjectWithTag("MainCamera").GetComponent<tut>().Oh();
+                StartCoroutine(Restart());
+            }
         }
     }
 

@@ -21,6 +21,7 @@ public class MovePlayerDown6 : MonoBehaviour
     Vector3 endPos2;
     bool moveDown1;
     bool moveDown2;
+    bool restarting;
 
     public AudioClip error;
     AudioSource audio;
@@ -73,8 +74,12 @@ public class MovePlayerDown6 : MonoBehaviour
 
             gameObject.transform.rotation = Quaternion.Euler(0f, 0f, 0f);
 
-            GameObject.FindGameObjectWithTag("MainCamera").GetComponent<tut>().Oh();
-            StartCoroutine(Restart());
+            if (!restarting)
+            {
+                restarting = true;
+                GameObject.FindGameObjectWithTag("MainCamera").GetComponent<tut>().Oh();
+                StartCoroutine(Restart());
+            }
         }
 
         // Both drop points can have been triggered. Both branches start from the same startPos, so
@@ -86,8 +91,12 @@ public class MovePlayerDown6 : MonoBehaviour
 
             gameObject.transform.rotation = Quaternion.Euler(0f, 0f, 0f);
 
-            GameObject.FindGameObjectWithTag("MainCamera").GetComponent<tut>().Oh();
-            StartCoroutine(Restart());
+            if (!restarting)
+            {
+                restarting = true;
+                GameObject.FindGameObjectWithTag("MainCamera").GetComponent<tut>().Oh();
+                StartCoroutine(Restart());
+            }
         }
     }
 

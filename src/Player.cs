@@ -18,6 +18,7 @@ public class Player : MonoBehaviour {
 	private Vector3 endPos2;
 	private bool moveDown1;
 	private bool moveDown2;
+	private bool restarting;
 	public AudioClip error;
 	private AudioSource audio;
 	void Start () {
@@ -57,16 +58,22 @@ public class Player : MonoBehaviour {
 			this.gameObject.transform.position = Vector3.Lerp(startPos, endPos1, 10*Time.deltaTime);
 			this.gameObject.transform.rotation = Quaternion.Euler(0,0,0);
 
-			StartCoroutine(Restart());
-			GameObject.FindGameObjectWithTag("MainCamera").GetComponent<tut>().Oh();
+			if (!restarting) {
+				restarting = true;
+				StartCoroutine(Restart());
+				GameObject.FindGameObjectWithTag("MainCamera").GetComponent<tut>().Oh();
+			}
 		}
 		if (moveDown2 == true) {
 			endPos2 = endPosGameobject2.transform.position;
 			this.gameObject.transform.position = Vector3.Lerp(startPos, endPos2, 10*Time.deltaTime);
 			this.gameObject.transform.rotation = Quaternion.Euler(0,0,0);
 			
-			StartCoroutine(Restart());
-			GameObject.FindGameObjectWithTag("MainCamera").GetComponent<tut>().Oh();
+			if (!restarting) {
+				restarting = true;
+				StartCoroutine(Restart());
+				GameObject.FindGameObjectWithTag("MainCamera").GetComponent<tut>().Oh();
+			}
 		}
 
 	}

@@ -19,6 +19,7 @@ public class Player13 : MonoBehaviour {
 	private Vector3 endPos2;
 	private bool moveDown1;
 	private bool moveDown2;
+	private bool restarting;
 	public AudioClip error;
 	private AudioSource audio;
 	void Start () {
@@ -48,21 +49,26 @@ public class Player13 : MonoBehaviour {
 
 
 	/// <summary>
-	/// Restart is started again each physics step while a slide flag is set, so several reloads are
-	/// pending at once.
+	/// Restart is started once, on the first physics step with a slide flag set.
 	/// </summary>
 	void FixedUpdate(){
 		if (moveDown1) {
 			endPos1 = endPosGameobject1.transform.position;
 			gameObject.transform.position = Vector3.Lerp (startPos, endPos1, 10 * Time.deltaTime);
 			gameObject.transform.rotation = Quaternion.Euler (0, 0, 0);
-			StartCoroutine (Restart());
+			if (!restarting) {
+				restarting = true;
+				StartCoroutine (Restart());
+			}
 		}
 		if (moveDown2) {
 			endPos2 = endPosGameobject2.transform.position;
 			gameObject.transform.position = Vector3.Lerp (startPos, endPos2, 10 * Time.deltaTime);
 			gameObject.transform.rotation = Quaternion.Euler (0, 0, 0);
-			StartCoroutine (Restart());
+			if (!restarting) {
+				restarting = true;
+				StartCoroutine (Restart());
+			}
 		}
 	}
 

@@ -15,6 +15,7 @@ public class Player13_Box3 : MonoBehaviour {
 	private Vector3 endPos2;
 	private bool moveDown1;
 	private bool moveDown2;
+	private bool restarting;
 	public AudioClip error;
 	private AudioSource audio;
 	void Start () {
@@ -48,9 +49,11 @@ public class Player13_Box3 : MonoBehaviour {
 			endPos1 = endPosGameobject1.transform.position;
 			gameObject.transform.position = Vector3.Lerp (startPos, endPos1, 10 * Time.deltaTime);
 			gameObject.transform.rotation = Quaternion.Euler (0, 0, 0);
-			// Runs every physics step while moveDown1 is set, so many restart coroutines overlap;
-			// each reloads the level once its fade time ends.
-			StartCoroutine (Restart());
+			// Started once; the slide goes on until the reload.
+			if (!restarting) {
+				restarting = true;
+				StartCoroutine (Restart());
+			}
 		}
 	}
 	

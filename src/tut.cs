@@ -21,7 +21,7 @@ public class tut : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Called on every physics step of a fall; showing it again changes nothing.
+	/// Called once when a fall starts.
 	/// </summary>
 	public void Oh()
 	{

@@ -182,6 +182,11 @@ namespace UnityEngine
 		static float fixedTime;
 
 		/// <summary>
+		/// How many coroutines are running now, for the host to read.
+		/// </summary>
+		public static int Coroutines { get { return routines.Count; } }
+
+		/// <summary>
 		/// One frame of 1/60 s: Start on new behaviours, FixedUpdate for each fixed step that the frame
 		/// holds, Update, then the coroutines whose wait is over; then the frame's input ends.
 		/// </summary>

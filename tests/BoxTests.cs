@@ -251,12 +251,16 @@ public class GoalTests : SceneTest
 		Assert.False(l.lightHouse.activeSelf);
 		Assert.All(l.orange, o => Assert.True(o.activeSelf));
 		Assert.False(l.lightForButton.activeSelf);
+		GameObject player = Make("Player");
+		Enter(l.gameObject, player);
 		Exit(l.gameObject, box);
+		Assert.True(l.lights.activeSelf);
+		Exit(l.gameObject, player);
 		Assert.False(l.lights.activeSelf);
 		Assert.True(l.lightHouse.activeSelf);
 		Assert.All(l.orange, o => Assert.False(o.activeSelf));
 		Assert.False(l.lightForButton.activeSelf);
-		Assert.Equal(2, Audio(l.gameObject).played.Count);
+		Assert.Equal(3, Audio(l.gameObject).played.Count);
 	}
 
 	[Fact]

@@ -86,6 +86,7 @@ public class MenuTests : SceneTest
 		Assert.NotNull(cam.GetComponent<VignetteAndChromaticAberration>());
 		Assert.True(menu.highDot.activeSelf);
 		Assert.True(menu.musicDot.activeSelf);
+		menu.graphicHigh();
 		menu.graphicLow();
 		Assert.Equal(0, PlayerPrefs.GetInt("Graphics"));
 		Assert.Null(cam.GetComponent<SSAOPro>());

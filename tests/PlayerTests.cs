@@ -23,11 +23,12 @@ public class HopTests : SceneTest
 	public void ArrowKeysHopTwoUnitsOntoTheCellWithAScratch()
 	{
 		Rig();
+		player.transform.position = new Vector3(4, 0, 0);
 		Frames(1);
-		Hop(KeyCode.RightArrow, 0, 2);
-		Hop(KeyCode.LeftArrow, 0, 0);
-		Hop(KeyCode.UpArrow, -2, 0);
-		Hop(KeyCode.DownArrow, 0, 0);
+		Hop(KeyCode.RightArrow, 4, 2);
+		Hop(KeyCode.LeftArrow, 4, 0);
+		Hop(KeyCode.UpArrow, 2, 0);
+		Hop(KeyCode.DownArrow, 4, 0);
 		Assert.Equal(4, Audio(player).played.Count);
 		Assert.All(Audio(player).played, clip => Assert.True(clip == bounce.Scratch1 || clip == bounce.Scratch2));
 	}
@@ -54,15 +55,16 @@ public class HopTests : SceneTest
 	{
 		Rig();
 		bounce.dragDistance = facing.dragDistance = 20;
+		player.transform.position = new Vector3(0, 0, 6);
 		Frames(1);
 		Swipe(30, -50);
-		Assert.Equal(new Vector3(2, 0, 0), player.transform.position);
+		Assert.Equal(new Vector3(2, 0, 6), player.transform.position);
 		Assert.Equal(new Vector3(0, 180, 0), model.transform.rotation.eulerAngles);
 		Swipe(-100, 10);
-		Assert.Equal(new Vector3(2, 0, -2), player.transform.position);
+		Assert.Equal(new Vector3(2, 0, 4), player.transform.position);
 		Assert.Equal(new Vector3(0, -90, 0), model.transform.rotation.eulerAngles);
 		Swipe(5, -5);
-		Assert.Equal(new Vector3(0, 0, -2), player.transform.position);
+		Assert.Equal(new Vector3(0, 0, 4), player.transform.position);
 		Assert.Equal(new Vector3(0, 0, 0), model.transform.rotation.eulerAngles);
 	}
 
@@ -102,6 +104,7 @@ public class FallTests : SceneTest
 		Assert.Null(model.GetComponent<AnimationController>());
 		Assert.Equal(new[] { guard.error }, Audio(player).played);
 		Frames(55);
+		Assert.Equal(2, Engine.Coroutines);
 		Near(marker1.transform.position, player.transform.position);
 		Assert.Equal(new Vector3(0, -90, 0), player.transform.rotation.eulerAngles);
 		Assert.True(hints.ohHint.activeSelf);
@@ -170,6 +173,7 @@ public class FallTests : SceneTest
 		Enter(player, Make("PutDown"));
 		Assert.True(Fell());
 		Frames(45);
+		Assert.Equal(2, Engine.Coroutines);
 		Near(marker1.transform.position, player.transform.position);
 		Assert.True(hints.ohHint.activeSelf);
 	}
@@ -190,6 +194,7 @@ public class FallTests : SceneTest
 		Enter(player, Make("PutDown"));
 		Assert.True(Fell());
 		Frames(45);
+		Assert.Equal(2, Engine.Coroutines);
 		Near(marker1.transform.position, player.transform.position);
 	}
 
@@ -212,6 +217,7 @@ public class FallTests : SceneTest
 		Enter(player, Make("PutDown2"));
 		Assert.True(Fell());
 		Frames(45);
+		Assert.Equal(2, Engine.Coroutines);
 		Near(marker2.transform.position, player.transform.position);
 	}
 
