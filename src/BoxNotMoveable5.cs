@@ -19,7 +19,7 @@ public class BoxNotMoveable5 : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        audio = GetComponent<AudioSource>() as AudioSource;
+        audio = GetComponent<AudioSource>();
         moveDown = false;
     }
 

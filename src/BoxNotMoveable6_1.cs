@@ -23,7 +23,7 @@ public class BoxNotMoveable6_1 : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        audio = GetComponent<AudioSource>() as AudioSource;
+        audio = GetComponent<AudioSource>();
         moveDown1 = false;
         moveDown2 = false;
     }

@@ -19,7 +19,7 @@ public class BoxNotMoveable8_2 : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        audio = GetComponent<AudioSource>() as AudioSource;
+        audio = GetComponent<AudioSource>();
         moveDown2 = false;
     }
 

@@ -27,7 +27,7 @@ public class MovePlayerDown4 : MonoBehaviour
     {
         moveDown = false;
         endPos = endPosGameobject.transform.position;
-        audio = GetComponent<AudioSource> () as AudioSource;
+        audio = GetComponent<AudioSource> ();
     }
 
     void Update()
@@ -79,17 +79,17 @@ public class MovePlayerDown4 : MonoBehaviour
     {
         if (other.tag == "PutDown")
         {
-            BoxNotMoveable a = box.GetComponent<BoxNotMoveable>() as BoxNotMoveable;
+            BoxNotMoveable a = box.GetComponent<BoxNotMoveable>();
 
 
             if (!(a.notMoveable))
             {
-                Destroy(player.GetComponent<Bounce>() as Bounce);
-                Destroy(mazeyPlayer.GetComponent<Animator>() as Animator);
-                Destroy(mazeyPlayer.GetComponent<AnimationController>() as AnimationController);
+                Destroy(player.GetComponent<Bounce>());
+                Destroy(mazeyPlayer.GetComponent<Animator>());
+                Destroy(mazeyPlayer.GetComponent<AnimationController>());
                 // With the Rigidbody gone, physics stops moving this object and the lerp in
                 // FixedUpdate takes over.
-                Destroy(GetComponent<Rigidbody>() as Rigidbody);
+                Destroy(GetComponent<Rigidbody>());
 
                 moveDown = true;
 

@@ -26,7 +26,7 @@ public class MovePlayerDown5 : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        audio = GetComponent<AudioSource>() as AudioSource;
+        audio = GetComponent<AudioSource>();
         moveDown = false;
         endPos = endPosGameobject.transform.position;
     }
@@ -76,19 +76,19 @@ public class MovePlayerDown5 : MonoBehaviour
     {
         if (other.tag == "PutDown")
         {
-            BoxNotMoveable5 a = box1.GetComponent<BoxNotMoveable5>() as BoxNotMoveable5;
-            BoxNotMoveable5 b = box2.GetComponent<BoxNotMoveable5>() as BoxNotMoveable5;
+            BoxNotMoveable5 a = box1.GetComponent<BoxNotMoveable5>();
+            BoxNotMoveable5 b = box2.GetComponent<BoxNotMoveable5>();
 
 
             // Either box still outside its slot is enough to drop the player.
             if (!(a.notMoveable1) || !(b.notMoveable1))
             {
-                Destroy(player.GetComponent<Bounce>() as Bounce);
-                Destroy(mazeyPlayer.GetComponent<Animator>() as Animator);
-                Destroy(mazeyPlayer.GetComponent<AnimationController>() as AnimationController);
+                Destroy(player.GetComponent<Bounce>());
+                Destroy(mazeyPlayer.GetComponent<Animator>());
+                Destroy(mazeyPlayer.GetComponent<AnimationController>());
                 // Without the Rigidbody, physics no longer moves this object, so the lerp alone
                 // sets its position.
-                Destroy(GetComponent<Rigidbody>() as Rigidbody);
+                Destroy(GetComponent<Rigidbody>());
 
                 audio.PlayOneShot(error, 1f);
                 moveDown = true;

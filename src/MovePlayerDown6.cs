@@ -37,7 +37,7 @@ public class MovePlayerDown6 : MonoBehaviour
         endPos1 = endPosGameobject1.transform.position;
         endPos2 = endPosGameobject2.transform.position;
 
-        audio = GetComponent<AudioSource>() as AudioSource;
+        audio = GetComponent<AudioSource>();
     }
 
     /// <summary>
@@ -105,15 +105,15 @@ public class MovePlayerDown6 : MonoBehaviour
         if (other.tag == "PutDown")
         {
             // Only droped1 is checked here. A box sitting in the other slot does not count.
-            BoxNotMoveable6_1 a = box1.GetComponent<BoxNotMoveable6_1>() as BoxNotMoveable6_1;
+            BoxNotMoveable6_1 a = box1.GetComponent<BoxNotMoveable6_1>();
             if (!a.droped1)
             {
-                Destroy(player.GetComponent<Bounce>() as Bounce);
-                Destroy(mazeyPlayer.GetComponent<Animator>() as Animator);
-                Destroy(mazeyPlayer.GetComponent<AnimationController>() as AnimationController);
+                Destroy(player.GetComponent<Bounce>());
+                Destroy(mazeyPlayer.GetComponent<Animator>());
+                Destroy(mazeyPlayer.GetComponent<AnimationController>());
                 // Without the Rigidbody, physics no longer moves the player, so the lerp alone
                 // drives the fall.
-                Destroy(GetComponent<Rigidbody>() as Rigidbody);
+                Destroy(GetComponent<Rigidbody>());
 
                 moveDown1 = true;
 
@@ -124,13 +124,13 @@ public class MovePlayerDown6 : MonoBehaviour
         }
         if (other.tag == "PutDown2")
         {
-            BoxNotMoveable6_1 b = box2.GetComponent<BoxNotMoveable6_1>() as BoxNotMoveable6_1;
+            BoxNotMoveable6_1 b = box2.GetComponent<BoxNotMoveable6_1>();
             if (!b.droped2)
             {
-                Destroy(player.GetComponent<Bounce>() as Bounce);
-                Destroy(mazeyPlayer.GetComponent<Animator>() as Animator);
-                Destroy(mazeyPlayer.GetComponent<AnimationController>() as AnimationController);
-                Destroy(GetComponent<Rigidbody>() as Rigidbody);
+                Destroy(player.GetComponent<Bounce>());
+                Destroy(mazeyPlayer.GetComponent<Animator>());
+                Destroy(mazeyPlayer.GetComponent<AnimationController>());
+                Destroy(GetComponent<Rigidbody>());
 
                 moveDown2 = true;
 
