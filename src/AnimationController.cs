@@ -50,10 +50,6 @@ public class AnimationController : MonoBehaviour
 	// Update is called once per frame
 	void Update () 
 	{
-		
-		PreventInputRight rstop = rightGameObject.GetComponent<PreventInputRight>();
-		PreventInputLeft lstop = leftGameObject.GetComponent<PreventInputLeft>();
-		
 		// fp holds where the touch began and lp its latest point; both are reset on Began, so a
 		// touch that never moves has zero drag.
 		foreach (Touch touch in Input.touches) 
@@ -109,8 +105,6 @@ public class AnimationController : MonoBehaviour
 			}
 		}
 		
-		Bounce justJump = thePlayer.GetComponent<Bounce>();
-
 		if(Input.GetKeyDown(KeyCode.RightArrow))
 		{
 			gameObject.transform.rotation= Quaternion.Euler(0, 90, 0);

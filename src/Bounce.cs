@@ -50,9 +50,7 @@ public class Bounce : MonoBehaviour
 	void doJump(){
 		// The int overload excludes the upper bound, giving 0 to 5, so Scratch2 plays on one hop
 		// in six.
-		int dinoPattern = Random.Range (0, 6);
-		
-		switch (dinoPattern) {
+		switch (Random.Range (0, 6)) {
 		case 0:
 			audio.PlayOneShot(Scratch1, 0.2f);
 			break;

@@ -42,8 +42,7 @@ public class Menu : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		// HasPlayed reads 0 until it is first set, so the defaults are written only once.
-		int a = PlayerPrefs.GetInt ("HasPlayed");
-		if (a == 0) {
+		if (PlayerPrefs.GetInt ("HasPlayed") == 0) {
 			PlayerPrefs.SetInt("Music", 1);
 			PlayerPrefs.SetInt ("Graphics", 1);
 			PlayerPrefs.SetInt ("HasPlayed", 1);

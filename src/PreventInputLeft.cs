@@ -1,8 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Sensor on the player's left side: set while a Wall overlaps it, cleared on exit, read by Bounce
-/// and AnimationController.
+/// Sensor on the player's left side: set while a Wall overlaps it, cleared on exit, read by Bounce.
 /// </summary>
 public class PreventInputLeft : MonoBehaviour 
 {

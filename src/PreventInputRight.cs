@@ -1,8 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Sensor on the player's right side: set while a Wall overlaps it, cleared on exit, read by Bounce
-/// and AnimationController.
+/// Sensor on the player's right side: set while a Wall overlaps it, cleared on exit, read by Bounce.
 /// </summary>
 public class PreventInputRight : MonoBehaviour 
 {
