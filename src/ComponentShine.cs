@@ -103,7 +103,7 @@ public class ComponentShine : MonoBehaviour {
 		ShineElement.GetComponent<Image>().enabled = true;
 		StartShine = true;
 	}
-	IEnumerator OsciallationDelayStart()
+	IEnumerator OscillationDelayStart()
 	{
 		yield return new WaitForSeconds(OscillationDelay);
 		ShineProgress = 0;
@@ -123,7 +123,7 @@ public class ComponentShine : MonoBehaviour {
 			{
 				if(OscillationDelay > 0) {
 				   StartShine = false;
-				   StartCoroutine("OsciallationDelayStart");
+				   StartCoroutine("OscillationDelayStart");
 				}
 				else
 				{

@@ -15,9 +15,9 @@ private Vector3 endPos;
 	
 	// Update is called once per frame
 	void Update () {
-		DetectorForGate gateScript = forGate.GetComponent<DetectorForGate> ();
+		DetectorForGate detector = forGate.GetComponent<DetectorForGate> ();
 
-		if (gateScript.boxHere) {
+		if (detector.boxHere) {
 			startPos = gameObject.transform.position;
 			endPos = new Vector3 (gameObject.transform.position.x, gameObject.transform.position.y - 1.8f, gameObject.transform.position.z);
 			// Lerp from the current position toward a point 1.8 below covers 5*deltaTime of the
@@ -28,7 +28,7 @@ private Vector3 endPos;
 			StartCoroutine (Wait (0.16f));
 		}
 		
-		if (gateScript.boxExitHere) {
+		if (detector.boxExitHere) {
 			startPos = gameObject.transform.position;
 			// Same easing upward while the exit flag stays set.
 			endPos = new Vector3 (gameObject.transform.position.x, gameObject.transform.position.y + 1.8f, gameObject.transform.position.z);
@@ -38,14 +38,14 @@ private Vector3 endPos;
 	}
 
 	IEnumerator Wait(float i){
-		DetectorForGate gateScript = forGate.GetComponent<DetectorForGate> ();
+		DetectorForGate detector = forGate.GetComponent<DetectorForGate> ();
 		yield return new WaitForSeconds (i);
-		gateScript.boxHere = false;
+		detector.boxHere = false;
 	}
 	IEnumerator Wait1(float i){
-		DetectorForGate gateScript = forGate.GetComponent<DetectorForGate> ();
+		DetectorForGate detector = forGate.GetComponent<DetectorForGate> ();
 		yield return new WaitForSeconds (i);
-		gateScript.boxExitHere = false;
+		detector.boxExitHere = false;
 	}
 
 }

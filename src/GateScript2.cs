@@ -15,9 +15,9 @@ public GameObject forGate;
 	
 	// Update is called once per frame
 	void Update () {
-		DetectorForGate gateScript = forGate.GetComponent<DetectorForGate> ();
+		DetectorForGate detector = forGate.GetComponent<DetectorForGate> ();
 
-		if (gateScript.boxHere) {
+		if (detector.boxHere) {
 			startPos = gameObject.transform.position;
 			endPos = new Vector3 (gameObject.transform.position.x, gameObject.transform.position.y - 1.8f, gameObject.transform.position.z);
 			// Each frame moves 5*deltaTime of the remaining 1.8 gap, so the gate approaches the
@@ -29,8 +29,8 @@ public GameObject forGate;
 	}
 	
 	IEnumerator Wait(float i){
-		DetectorForGate gateScript = forGate.GetComponent<DetectorForGate> ();
+		DetectorForGate detector = forGate.GetComponent<DetectorForGate> ();
 		yield return new WaitForSeconds (i);
-		gateScript.boxHere = false;
+		detector.boxHere = false;
 	}
 }

@@ -14,7 +14,7 @@ public class Menu : MonoBehaviour {
 	public float speed;
 	private bool Islevel;
 	private bool isOpitions;
-	private bool abool;
+	private bool musicOff;
 	private bool isCredits;
 	public GameObject levelGameobject;
 	public GameObject menuGameobject;
@@ -27,7 +27,7 @@ public class Menu : MonoBehaviour {
 	public GameObject lowDot;
 	public GameObject musicDot;
 	public GameObject opitons;
-	private RectTransform levelGameojectRect;
+	private RectTransform levelGameobjectRect;
 	private RectTransform menuGameobjectRect;
 	private RectTransform forestGameobjectRect;
 	private RectTransform desertGameobjectRect;
@@ -47,7 +47,7 @@ public class Menu : MonoBehaviour {
 			PlayerPrefs.SetInt ("Graphics", 1);
 			PlayerPrefs.SetInt ("HasPlayed", 1);
 		}
-		abool = PlayerPrefs.GetInt ("Music") == 0;
+		musicOff = PlayerPrefs.GetInt ("Music") == 0;
 		if(PlayerPrefs.GetInt("Graphics") == 0)
 		{
 			Destroy(GameObject.FindGameObjectWithTag("MainCamera").GetComponent<SSAOPro>());
@@ -55,7 +55,7 @@ public class Menu : MonoBehaviour {
 		}
 		creditsRect = credits.GetComponent<RectTransform> ();
 		opitionsRect = opitons.GetComponent<RectTransform> ();
-		levelGameojectRect = levelGameobject.GetComponent<RectTransform> ();
+		levelGameobjectRect = levelGameobject.GetComponent<RectTransform> ();
 		menuGameobjectRect = menuGameobject.GetComponent<RectTransform> ();
 		forestGameobjectRect = forestGameobject.GetComponent<RectTransform> ();
 		desertGameobjectRect = desertGameobject.GetComponent<RectTransform> ();
@@ -161,14 +161,14 @@ public class Menu : MonoBehaviour {
 
 	public void Music()
 	{
-		// abool true means music is off; Start reads it from the stored Music. musicDot is re-shown
-		// by Update whenever Music reads 1.
-		abool = !abool;
-		if (abool == false) {
+		// Start reads musicOff from the stored Music. musicDot is re-shown by Update whenever Music
+		// reads 1.
+		musicOff = !musicOff;
+		if (musicOff == false) {
 			PlayerPrefs.SetInt("Music", 1);
 		}
 
-		if (abool == true) {
+		if (musicOff == true) {
 			this.musicDot.SetActive(false);
 			PlayerPrefs.SetInt("Music", 0);
 		}
@@ -246,7 +246,7 @@ public class Menu : MonoBehaviour {
 			this.creditsRect.anchoredPosition = Vector2.Lerp(creditsRect.anchoredPosition, new Vector2(0,1111), Time.deltaTime * speed);
 			this.menuGameobjectRect.anchoredPosition = Vector2.Lerp(menuGameobjectRect.anchoredPosition, new Vector2(-408, 224), Time.deltaTime * speed);
 			this.opitionsRect.anchoredPosition = Vector2.Lerp(opitionsRect.anchoredPosition, new Vector2(587, 5), Time.deltaTime * speed);
-			this.levelGameojectRect.anchoredPosition = Vector2.Lerp(levelGameojectRect.anchoredPosition, new Vector2(0,647), Time.deltaTime * speed);
+			this.levelGameobjectRect.anchoredPosition = Vector2.Lerp(levelGameobjectRect.anchoredPosition, new Vector2(0,647), Time.deltaTime * speed);
 		}
 
 		// Both world panels are driven every frame. The unselected one slides 575 units aside.
@@ -265,7 +265,7 @@ public class Menu : MonoBehaviour {
 
 		if (this.Islevel == true) {
 			this.menuGameobjectRect.anchoredPosition = Vector2.Lerp(menuGameobjectRect.anchoredPosition, new Vector2(-408, -54), Time.deltaTime * speed);
-			this.levelGameojectRect.anchoredPosition = Vector2.Lerp(levelGameojectRect.anchoredPosition, new Vector2(0,0), Time.deltaTime * speed);
+			this.levelGameobjectRect.anchoredPosition = Vector2.Lerp(levelGameobjectRect.anchoredPosition, new Vector2(0,0), Time.deltaTime * speed);
 		}
 	
 	}
